@@ -1,0 +1,51 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed class LauncherForm : Form
+{
+    public LauncherForm()
+    {
+        this.InitializeComponent();
+    }
+
+    /// <summary>
+    /// ShowDialog blocks until the main window closes, and only then does this minimized,
+    /// taskbar-hidden launcher close itself.
+    /// </summary>
+    private void Form_decode_Load(object sender, EventArgs e)
+    {
+        MainForm p = new MainForm();
+        p.ShowDialog();
+        Close();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        bool flag = !disposing || this.components == null;
+        if (!flag)
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Designer
+    private void InitializeComponent()
+    {
+        this.SuspendLayout();
+        base.AutoScaleDimensions = new SizeF(6f, 12f);
+        base.AutoScaleMode = AutoScaleMode.Font;
+        base.ClientSize = new Size(152, 81);
+        base.Name = StringTable.fw(-268987492);
+        base.ShowInTaskbar = false;
+        this.Text = StringTable.fw(-268987492);
+        base.WindowState = FormWindowState.Minimized;
+        base.Load += new EventHandler(this.Form_decode_Load);
+        this.ResumeLayout(false);
+    }
+    #endregion
+
+    private IContainer components = null;
+}
