@@ -43,6 +43,9 @@ public sealed class CsvEditorForm : Form
             text = streamReader.ReadLine();
         }
         streamReader.Close();
+        // Under Mono the first row's first cell is in edit mode from its Rows.Add on, still showing
+        // its empty value, which leaving the cell would write back.
+        this.dataGridView1.RefreshEdit();
     }
 
     private void button1_Click(object sender, EventArgs e)

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+public sealed partial class DataEditorForm
+{
+    /// <summary>
+    /// Each line with a non-empty first field becomes one row; num counts only added rows.
+    /// </summary>
+    private void Form_encode_Load(object sender, EventArgs e)
+    {
+        StreamReader streamReader = new StreamReader(this.OS_Exp, Encoding.GetEncoding(StringTable.fw(-268984632)));
+        string text = streamReader.ReadLine();
+        int num = 0;
+        while (text != null)
+        {
+            string[] array = text.Split(new string[]{
+                StringTable.fw(-268985757),
+                StringTable.fw(-268985733)
+            }, StringSplitOptions.RemoveEmptyEntries);
+            bool flag = array.Length > 0 && !string.IsNullOrEmpty(array[0]);
+            if (flag)
+            {
+                this.dataGridView1.Rows.Add();
+                for (int i = 0; i < array.Length; i++)
+                {
+                    this.dataGridView1[i, num].Value = array[i];
+                }
+                num++;
+            }
+            text = streamReader.ReadLine();
+        }
+        streamReader.Close();
+        // Under Mono the first row's first cell is in edit mode from its Rows.Add on, still showing
+        // its empty value, which leaving the cell would write back.
+        this.dataGridView1.RefreshEdit();
+    }
+
+    private void button1_Click(object sender, EventArgs e)
+    {
+        this.dataGridView1.Rows.Add();
+    }
+
+    /// <summary>
+    /// button2 is wired here. With no rows CurrentCell is null, so the catch shows the message.
+    /// </summary>
+    private void button4_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            bool flag = MessageBox.Show(StringTable.fw(-268985741), StringTable.fw(-268985768), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
+            if (flag)
+            {
+                int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
+                this.dataGridView1.Rows.RemoveAt(rowIndex);
+            }
+        }
+        catch
+        {
+            MessageBox.Show(StringTable.fw(-268985773), StringTable.fw(-268985768));
+        }
+    }
+
+    /// <summary>
+    /// Every check runs before the writer opens, which truncates the file.
+    /// </summary>
+    private void button3_Click(object sender, EventArgs e)
+    {
+        List<string> list = new List<string>();
+        for (int i = 0; i < this.dataGridView1.RowCount; i++)
+        {
+            string text = Convert.ToString(this.dataGridView1[0, i].Value);
+            string text2 = Convert.ToString(this.dataGridView1[1, i].Value);
+            string text3 = text + StringTable.fw(-268985757) + text2;
+            bool flag = list.IndexOf(text3) >= 0;
+            if (flag)
+            {
+                MessageBox.Show(StringTable.fw(-268987072), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            list.Add(text3);
+        }
+        for (int j = 0; j < this.dataGridView1.RowCount; j++)
+        {
+            for (int k = 0; k < this.dataGridView1.ColumnCount; k++)
+            {
+                string text = Convert.ToString(this.dataGridView1[k, j].Value);
+                bool flag2 = text == string.Empty;
+                if (flag2)
+                {
+                    MessageBox.Show(StringTable.fw(-268985364), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+            }
+        }
+        StreamWriter streamWriter = new StreamWriter(this.OS_Exp, false, Encoding.GetEncoding(StringTable.fw(-268984632)));
+        for (int i = 0; i < this.dataGridView1.RowCount; i++)
+        {
+            string text4 = string.Empty;
+            for (int j = 0; j < this.dataGridView1.ColumnCount; j++)
+            {
+                string text = Convert.ToString(this.dataGridView1[j, i].Value);
+                text4 = text4 + text + StringTable.fw(-268985757);
+            }
+            streamWriter.WriteLine(text4);
+        }
+        streamWriter.Close();
+        this.DialogResult = DialogResult.OK;
+        Close();
+    }
+
+    private void button2_Click(object sender, EventArgs e)
+    {
+        Close();
+    }
+
+    #region Designer
+    private void InitializeComponent()
+    {
+        DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+        DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
+        this.button1 = new Button();
+        this.button2 = new Button();
+        this.button3 = new Button();
+        this.button4 = new Button();
+        this.dataGridView1 = new DataGridView();
+        this.left_ext = new DataGridViewTextBoxColumn();
+        this.right_ext = new DataGridViewTextBoxColumn();
+        ((ISupportInitialize)this.dataGridView1).BeginInit();
+        base.SuspendLayout();
+        this.button1.Location = new Point(21, 332);
+        this.button1.Name = StringTable.fw(-268986109);
+        this.button1.Size = new Size(55, 23);
+        this.button1.TabIndex = 50;
+        this.button1.Text = StringTable.fw(-268986089);
+        this.button1.UseVisualStyleBackColor = true;
+        this.button1.Click += new EventHandler(this.button1_Click);
+        this.button2.Location = new Point(87, 332);
+        this.button2.Name = StringTable.fw(-268986012);
+        this.button2.Size = new Size(55, 23);
+        this.button2.TabIndex = 49;
+        this.button2.Text = StringTable.fw(-268985992);
+        this.button2.UseVisualStyleBackColor = true;
+        this.button2.Click += new EventHandler(this.button4_Click);
+        this.button3.Location = new Point(153, 332);
+        this.button3.Name = StringTable.fw(-268984748);
+        this.button3.Size = new Size(55, 23);
+        this.button3.TabIndex = 47;
+        this.button3.Text = StringTable.fw(-268984403);
+        this.button3.UseVisualStyleBackColor = true;
+        this.button3.Click += new EventHandler(this.button3_Click);
+        this.button4.DialogResult = DialogResult.Cancel;
+        this.button4.Location = new Point(219, 332);
+        this.button4.Name = StringTable.fw(-268984414);
+        this.button4.Size = new Size(55, 23);
+        this.button4.TabIndex = 48;
+        this.button4.Text = StringTable.fw(-268984393);
+        this.button4.UseVisualStyleBackColor = true;
+        this.button4.Click += new EventHandler(this.button2_Click);
+        this.dataGridView1.AllowUserToAddRows = false;
+        this.dataGridView1.AllowUserToDeleteRows = false;
+        this.dataGridView1.AllowUserToOrderColumns = true;
+        this.dataGridView1.AllowUserToResizeRows = false;
+        this.dataGridView1.BackgroundColor = Color.AliceBlue;
+        dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+        dataGridViewCellStyle.BackColor = Color.DarkGray;
+        dataGridViewCellStyle.Font = new Font(StringTable.fw(-268985489), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
+        dataGridViewCellStyle.ForeColor = SystemColors.WindowText;
+        dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
+        dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
+        dataGridViewCellStyle.WrapMode = DataGridViewTriState.True;
+        this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
+        this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.left_ext, this.right_ext });
+        dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
+        dataGridViewCellStyle2.BackColor = Color.White;
+        dataGridViewCellStyle2.Font = new Font(StringTable.fw(-268985489), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
+        dataGridViewCellStyle2.ForeColor = SystemColors.ControlText;
+        dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
+        dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
+        dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
+        this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
+        this.dataGridView1.EditMode = DataGridViewEditMode.EditOnEnter;
+        this.dataGridView1.Location = new Point(12, 12);
+        this.dataGridView1.Name = StringTable.fw(-268985502);
+        this.dataGridView1.RowHeadersVisible = false;
+        this.dataGridView1.RowTemplate.Height = 23;
+        this.dataGridView1.SelectionMode = DataGridViewSelectionMode.CellSelect;
+        this.dataGridView1.Size = new Size(269, 304);
+        this.dataGridView1.TabIndex = 46;
+        this.left_ext.FillWeight = 136.7521f;
+        this.left_ext.HeaderText = StringTable.fw(-268987422);
+        this.left_ext.Name = StringTable.fw(-268985532);
+        this.left_ext.Resizable = DataGridViewTriState.True;
+        this.left_ext.Width = 80;
+        this.right_ext.HeaderText = StringTable.fw(-268987407);
+        this.right_ext.Name = StringTable.fw(-268985940);
+        this.right_ext.ToolTipText = StringTable.fw(-268987456);
+        this.right_ext.Width = 90;
+        base.AutoScaleDimensions = new SizeF(6f, 12f);
+        base.AutoScaleMode = AutoScaleMode.Font;
+        base.ClientSize = new Size(294, 368);
+        base.Controls.Add(this.button1);
+        base.Controls.Add(this.button2);
+        base.Controls.Add(this.button3);
+        base.Controls.Add(this.button4);
+        base.Controls.Add(this.dataGridView1);
+        base.FormBorderStyle = FormBorderStyle.FixedDialog;
+        base.MaximizeBox = false;
+        base.MinimizeBox = false;
+        base.Name = "DataEditorForm";
+        base.ShowIcon = false;
+        base.ShowInTaskbar = false;
+        base.StartPosition = FormStartPosition.CenterScreen;
+        this.Text = "DataEditorForm";
+        base.Load += new EventHandler(this.Form_encode_Load);
+        ((ISupportInitialize)this.dataGridView1).EndInit();
+        base.ResumeLayout(false);
+    }
+    #endregion
+}
