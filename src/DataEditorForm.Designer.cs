@@ -14,27 +14,33 @@ public sealed partial class DataEditorForm
     private void Form_encode_Load(object sender, EventArgs e)
     {
         StreamReader streamReader = new StreamReader(this.OS_Exp, Encoding.GetEncoding(StringTable.fw(-268984632)));
-        string text = streamReader.ReadLine();
-        int num = 0;
-        while (text != null)
+        try
         {
-            string[] array = text.Split(new string[]{
-                StringTable.fw(-268985757),
-                StringTable.fw(-268985733)
-            }, StringSplitOptions.RemoveEmptyEntries);
-            bool flag = array.Length > 0 && !string.IsNullOrEmpty(array[0]);
-            if (flag)
+            string text = streamReader.ReadLine();
+            int num = 0;
+            while (text != null)
             {
-                this.dataGridView1.Rows.Add();
-                for (int i = 0; i < array.Length; i++)
+                string[] array = text.Split(new string[]{
+                    StringTable.fw(-268985757),
+                    StringTable.fw(-268985733)
+                }, StringSplitOptions.RemoveEmptyEntries);
+                bool flag = array.Length > 0 && !string.IsNullOrEmpty(array[0]);
+                if (flag)
                 {
-                    this.dataGridView1[i, num].Value = array[i];
+                    this.dataGridView1.Rows.Add();
+                    for (int i = 0; i < array.Length && i < this.dataGridView1.ColumnCount; i++)
+                    {
+                        this.dataGridView1[i, num].Value = array[i];
+                    }
+                    num++;
                 }
-                num++;
+                text = streamReader.ReadLine();
             }
-            text = streamReader.ReadLine();
         }
-        streamReader.Close();
+        finally
+        {
+            streamReader.Close();
+        }
         // Under Mono the first row's first cell is in edit mode from its Rows.Add on, still showing
         // its empty value, which leaving the cell would write back.
         this.dataGridView1.RefreshEdit();

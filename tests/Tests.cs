@@ -79,6 +79,11 @@ public class Tests
         Assert.Equal((first + "," + second).Split(','), Get<DataGridView>(shown, "dataGridView1").Rows
             .Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.EditedFormattedValue));
         shown.Close();
+        // A line of more fields than columns, as a separator inside a saved cell makes, still loads.
+        File.WriteAllText(path, first.Replace(",", Sep) + Sep + "x" + Sep);
+        shown = Open(type, path);
+        Assert.Equal(first.Split(','), Get<DataGridView>(shown, "dataGridView1").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+        shown.Close();
     }
 
     [Theory]
