@@ -18,7 +18,7 @@ public sealed class CsvEditorForm : Form
     /// right and those past the last column dropped. num counts only added rows, so skipped lines
     /// leave no gaps.
     /// </summary>
-    private void Form_encode_Load(object sender, EventArgs e)
+    private void CsvEditorForm_Load(object sender, EventArgs e)
     {
         StreamReader streamReader = new StreamReader(this.OS_Exp, Encoding.GetEncoding(StringTable.fw(-268984632)));
         try
@@ -256,7 +256,7 @@ public sealed class CsvEditorForm : Form
         base.ShowInTaskbar = false;
         base.StartPosition = FormStartPosition.CenterScreen;
         this.Text = StringTable.fw(-268987251);
-        base.Load += new EventHandler(this.Form_encode_Load);
+        base.Load += new EventHandler(this.CsvEditorForm_Load);
         ((ISupportInitialize)this.dataGridView1).EndInit();
         base.ResumeLayout(false);
     }

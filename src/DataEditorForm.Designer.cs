@@ -11,7 +11,7 @@ public sealed partial class DataEditorForm
     /// <summary>
     /// Each line with a non-empty first field becomes one row; num counts only added rows.
     /// </summary>
-    private void Form_encode_Load(object sender, EventArgs e)
+    private void DataEditorForm_Load(object sender, EventArgs e)
     {
         StreamReader streamReader = new StreamReader(this.OS_Exp, Encoding.GetEncoding(StringTable.fw(-268984632)));
         try
@@ -223,7 +223,7 @@ public sealed partial class DataEditorForm
         base.ShowInTaskbar = false;
         base.StartPosition = FormStartPosition.CenterScreen;
         this.Text = "DataEditorForm";
-        base.Load += new EventHandler(this.Form_encode_Load);
+        base.Load += new EventHandler(this.DataEditorForm_Load);
         ((ISupportInitialize)this.dataGridView1).EndInit();
         base.ResumeLayout(false);
     }

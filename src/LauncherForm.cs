@@ -14,7 +14,7 @@ public sealed class LauncherForm : Form
     /// ShowDialog blocks until the main window closes, and only then does this minimized,
     /// taskbar-hidden launcher close itself.
     /// </summary>
-    private void Form_decode_Load(object sender, EventArgs e)
+    private void LauncherForm_Load(object sender, EventArgs e)
     {
         MainForm p = new MainForm();
         p.ShowDialog();
@@ -42,7 +42,7 @@ public sealed class LauncherForm : Form
         base.ShowInTaskbar = false;
         this.Text = StringTable.fw(-268987492);
         base.WindowState = FormWindowState.Minimized;
-        base.Load += new EventHandler(this.Form_decode_Load);
+        base.Load += new EventHandler(this.LauncherForm_Load);
         this.ResumeLayout(false);
     }
     #endregion
