@@ -52,9 +52,9 @@ public sealed partial class DataEditorForm
     }
 
     /// <summary>
-    /// button2 is wired here. With no rows CurrentCell is null, so the catch shows the message.
+    /// With no rows CurrentCell is null, so the catch shows the message.
     /// </summary>
-    private void button4_Click(object sender, EventArgs e)
+    private void button2_Click(object sender, EventArgs e)
     {
         try
         {
@@ -119,7 +119,7 @@ public sealed partial class DataEditorForm
         Close();
     }
 
-    private void button2_Click(object sender, EventArgs e)
+    private void button4_Click(object sender, EventArgs e)
     {
         Close();
     }
@@ -151,7 +151,7 @@ public sealed partial class DataEditorForm
         this.button2.TabIndex = 49;
         this.button2.Text = StringTable.fw(-268985992);
         this.button2.UseVisualStyleBackColor = true;
-        this.button2.Click += new EventHandler(this.button4_Click);
+        this.button2.Click += new EventHandler(this.button2_Click);
         this.button3.Location = new Point(153, 332);
         this.button3.Name = StringTable.fw(-268984748);
         this.button3.Size = new Size(55, 23);
@@ -166,7 +166,7 @@ public sealed partial class DataEditorForm
         this.button4.TabIndex = 48;
         this.button4.Text = StringTable.fw(-268984393);
         this.button4.UseVisualStyleBackColor = true;
-        this.button4.Click += new EventHandler(this.button2_Click);
+        this.button4.Click += new EventHandler(this.button4_Click);
         this.dataGridView1.AllowUserToAddRows = false;
         this.dataGridView1.AllowUserToDeleteRows = false;
         this.dataGridView1.AllowUserToOrderColumns = true;
