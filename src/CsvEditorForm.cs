@@ -20,7 +20,7 @@ public sealed class CsvEditorForm : Form
     /// </summary>
     private void CsvEditorForm_Load(object sender, EventArgs e)
     {
-        StreamReader streamReader = new StreamReader(this.OS_Exp, Encoding.GetEncoding(StringTable.fw(-268984632)));
+        StreamReader streamReader = new StreamReader(this.dataFilePath, Encoding.GetEncoding(StringTable.fw(-268984632)));
         try
         {
             string text = streamReader.ReadLine();
@@ -117,7 +117,7 @@ public sealed class CsvEditorForm : Form
                 }
             }
         }
-        StreamWriter streamWriter = new StreamWriter(this.OS_Exp, false, Encoding.GetEncoding(StringTable.fw(-268984632)));
+        StreamWriter streamWriter = new StreamWriter(this.dataFilePath, false, Encoding.GetEncoding(StringTable.fw(-268984632)));
         for (int i = 0; i < this.dataGridView1.RowCount; i++)
         {
             string text4 = string.Empty;
@@ -277,7 +277,7 @@ public sealed class CsvEditorForm : Form
 
     private DataGridViewTextBoxColumn destination;
 
-    private string OS_Exp = Application.StartupPath + StringTable.fw(-268987504);
+    private string dataFilePath = Application.StartupPath + StringTable.fw(-268987504);
 
     private IContainer components = null;
 }

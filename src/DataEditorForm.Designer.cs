@@ -13,7 +13,7 @@ public sealed partial class DataEditorForm
     /// </summary>
     private void DataEditorForm_Load(object sender, EventArgs e)
     {
-        StreamReader streamReader = new StreamReader(this.OS_Exp, Encoding.GetEncoding(StringTable.fw(-268984632)));
+        StreamReader streamReader = new StreamReader(this.dataFilePath, Encoding.GetEncoding(StringTable.fw(-268984632)));
         try
         {
             string text = streamReader.ReadLine();
@@ -103,7 +103,7 @@ public sealed partial class DataEditorForm
                 }
             }
         }
-        StreamWriter streamWriter = new StreamWriter(this.OS_Exp, false, Encoding.GetEncoding(StringTable.fw(-268984632)));
+        StreamWriter streamWriter = new StreamWriter(this.dataFilePath, false, Encoding.GetEncoding(StringTable.fw(-268984632)));
         for (int i = 0; i < this.dataGridView1.RowCount; i++)
         {
             string text4 = string.Empty;

@@ -36,7 +36,7 @@ public sealed partial class DataEditorForm : Form
     /// Data file path built from the program folder, so it does not depend on the current working
     /// directory.
     /// </summary>
-    private string OS_Exp = Application.StartupPath + StringTable.fw(-268987017);
+    private string dataFilePath = Application.StartupPath + StringTable.fw(-268987017);
 
     private IContainer components = null;
 }

@@ -21,7 +21,7 @@ public class Tests
     private static Form Open(Type type, string path)
     {
         Form form = (Form)Activator.CreateInstance(type);
-        type.GetField("OS_Exp", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, path);
+        type.GetField("dataFilePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, path);
         form.Show();
         return form;
     }
