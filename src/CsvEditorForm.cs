@@ -33,8 +33,7 @@ public sealed class CsvEditorForm : Form
                     StringTable.fw(-268985757),
                     StringTable.fw(-268985733)
                 }, StringSplitOptions.RemoveEmptyEntries);
-                bool flag = array.Length > 0 && !string.IsNullOrEmpty(array[0]);
-                if (flag)
+                if (array.Length > 0 && !string.IsNullOrEmpty(array[0]))
                 {
                     this.dataGridView1.Rows.Add();
                     for (int i = 0; i < array.Length && i < this.dataGridView1.ColumnCount; i++)
@@ -67,8 +66,7 @@ public sealed class CsvEditorForm : Form
     {
         try
         {
-            bool flag = MessageBox.Show(StringTable.fw(-268985741), StringTable.fw(-268985768), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
-            if (flag)
+            if (MessageBox.Show(StringTable.fw(-268985741), StringTable.fw(-268985768), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
                 int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
                 this.dataGridView1.Rows.RemoveAt(rowIndex);
@@ -94,8 +92,7 @@ public sealed class CsvEditorForm : Form
             // Duplicates are judged on the first two columns only, so rows that differ only in
             // destination still count as duplicates.
             string text3 = text + StringTable.fw(-268985757) + text2;
-            bool flag = list.IndexOf(text3) >= 0;
-            if (flag)
+            if (list.IndexOf(text3) >= 0)
             {
                 MessageBox.Show(StringTable.fw(-268987072), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -108,9 +105,7 @@ public sealed class CsvEditorForm : Form
             {
                 // Convert.ToString turns a null cell into an empty string, so an added but
                 // untouched row fails this check.
-                string text = Convert.ToString(this.dataGridView1[k, j].Value);
-                bool flag2 = text == string.Empty;
-                if (flag2)
+                if (Convert.ToString(this.dataGridView1[k, j].Value) == string.Empty)
                 {
                     MessageBox.Show(StringTable.fw(-268985364), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -142,8 +137,7 @@ public sealed class CsvEditorForm : Form
 
     protected override void Dispose(bool disposing)
     {
-        bool flag = !disposing || this.components == null;
-        if (!flag)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }

@@ -24,8 +24,7 @@ public sealed partial class DataEditorForm
                     StringTable.fw(-268985757),
                     StringTable.fw(-268985733)
                 }, StringSplitOptions.RemoveEmptyEntries);
-                bool flag = array.Length > 0 && !string.IsNullOrEmpty(array[0]);
-                if (flag)
+                if (array.Length > 0 && !string.IsNullOrEmpty(array[0]))
                 {
                     this.dataGridView1.Rows.Add();
                     for (int i = 0; i < array.Length && i < this.dataGridView1.ColumnCount; i++)
@@ -58,8 +57,7 @@ public sealed partial class DataEditorForm
     {
         try
         {
-            bool flag = MessageBox.Show(StringTable.fw(-268985741), StringTable.fw(-268985768), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
-            if (flag)
+            if (MessageBox.Show(StringTable.fw(-268985741), StringTable.fw(-268985768), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
                 int rowIndex = this.dataGridView1.CurrentCell.RowIndex;
                 this.dataGridView1.Rows.RemoveAt(rowIndex);
@@ -82,8 +80,7 @@ public sealed partial class DataEditorForm
             string text = Convert.ToString(this.dataGridView1[0, i].Value);
             string text2 = Convert.ToString(this.dataGridView1[1, i].Value);
             string text3 = text + StringTable.fw(-268985757) + text2;
-            bool flag = list.IndexOf(text3) >= 0;
-            if (flag)
+            if (list.IndexOf(text3) >= 0)
             {
                 MessageBox.Show(StringTable.fw(-268987072), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -94,9 +91,7 @@ public sealed partial class DataEditorForm
         {
             for (int k = 0; k < this.dataGridView1.ColumnCount; k++)
             {
-                string text = Convert.ToString(this.dataGridView1[k, j].Value);
-                bool flag2 = text == string.Empty;
-                if (flag2)
+                if (Convert.ToString(this.dataGridView1[k, j].Value) == string.Empty)
                 {
                     MessageBox.Show(StringTable.fw(-268985364), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;

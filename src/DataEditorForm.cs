@@ -10,8 +10,7 @@ public sealed partial class DataEditorForm : Form
 
     protected override void Dispose(bool disposing)
     {
-        bool flag = !disposing || this.components == null;
-        if (!flag)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }

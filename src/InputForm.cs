@@ -14,8 +14,7 @@ public sealed partial class InputForm : Form
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        bool flag = !disposing || this.components == null;
-        if (!flag)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }

@@ -16,15 +16,13 @@ public sealed class LauncherForm : Form
     /// </summary>
     private void LauncherForm_Load(object sender, EventArgs e)
     {
-        MainForm p = new MainForm();
-        p.ShowDialog();
+        new MainForm().ShowDialog();
         Close();
     }
 
     protected override void Dispose(bool disposing)
     {
-        bool flag = !disposing || this.components == null;
-        if (!flag)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }

@@ -34,8 +34,7 @@ public sealed class MainForm : Form
         using (InputForm form = new InputForm())
         {
             form.InitialText = this.label1.Text;
-            bool flag = form.ShowDialog() == DialogResult.OK;
-            if (flag)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 this.label1.Text = form.ResultValue;
             }
@@ -44,8 +43,7 @@ public sealed class MainForm : Form
 
     protected override void Dispose(bool disposing)
     {
-        bool flag = !disposing || this.components == null;
-        if (!flag)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }
