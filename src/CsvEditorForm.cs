@@ -15,34 +15,34 @@ public sealed class CsvEditorForm : Form
 
     /// <summary>
     /// Each line with a non-empty first field becomes one row, with fields filling columns left to
-    /// right and those past the last column dropped. num counts only added rows, so skipped lines
-    /// leave no gaps.
+    /// right and those past the last column dropped. The row index counts only added rows, so
+    /// skipped lines leave no gaps.
     /// </summary>
     private void CsvEditorForm_Load(object sender, EventArgs e)
     {
         StreamReader streamReader = new StreamReader(this.dataFilePath, Encoding.GetEncoding(StringTable.fw(-268984632)));
         try
         {
-            string text = streamReader.ReadLine();
-            int num = 0;
-            while (text != null)
+            string line = streamReader.ReadLine();
+            int row = 0;
+            while (line != null)
             {
                 // RemoveEmptyEntries drops the empty field after the trailing separator that every
                 // saved line ends with.
-                string[] array = text.Split(new string[]{
+                string[] fields = line.Split(new string[]{
                     StringTable.fw(-268985757),
                     StringTable.fw(-268985733)
                 }, StringSplitOptions.RemoveEmptyEntries);
-                if (array.Length > 0 && !string.IsNullOrEmpty(array[0]))
+                if (fields.Length > 0 && !string.IsNullOrEmpty(fields[0]))
                 {
                     this.dataGridView1.Rows.Add();
-                    for (int i = 0; i < array.Length && i < this.dataGridView1.ColumnCount; i++)
+                    for (int i = 0; i < fields.Length && i < this.dataGridView1.ColumnCount; i++)
                     {
-                        this.dataGridView1[i, num].Value = array[i];
+                        this.dataGridView1[i, row].Value = fields[i];
                     }
-                    num++;
+                    row++;
                 }
-                text = streamReader.ReadLine();
+                line = streamReader.ReadLine();
             }
         }
         finally
@@ -84,20 +84,20 @@ public sealed class CsvEditorForm : Form
     /// </summary>
     private void button3_Click(object sender, EventArgs e)
     {
-        List<string> list = new List<string>();
+        List<string> keys = new List<string>();
         for (int i = 0; i < this.dataGridView1.RowCount; i++)
         {
-            string text = Convert.ToString(this.dataGridView1[0, i].Value);
-            string text2 = Convert.ToString(this.dataGridView1[1, i].Value);
+            string first = Convert.ToString(this.dataGridView1[0, i].Value);
+            string second = Convert.ToString(this.dataGridView1[1, i].Value);
             // Duplicates are judged on the first two columns only, so rows that differ only in
             // destination still count as duplicates.
-            string text3 = text + StringTable.fw(-268985757) + text2;
-            if (list.IndexOf(text3) >= 0)
+            string key = first + StringTable.fw(-268985757) + second;
+            if (keys.IndexOf(key) >= 0)
             {
                 MessageBox.Show(StringTable.fw(-268987072), StringTable.fw(-268985768), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            list.Add(text3);
+            keys.Add(key);
         }
         for (int j = 0; j < this.dataGridView1.RowCount; j++)
         {
@@ -115,14 +115,14 @@ public sealed class CsvEditorForm : Form
         StreamWriter streamWriter = new StreamWriter(this.dataFilePath, false, Encoding.GetEncoding(StringTable.fw(-268984632)));
         for (int i = 0; i < this.dataGridView1.RowCount; i++)
         {
-            string text4 = string.Empty;
+            string line = string.Empty;
             for (int j = 0; j < this.dataGridView1.ColumnCount; j++)
             {
-                string text = Convert.ToString(this.dataGridView1[j, i].Value);
+                string value = Convert.ToString(this.dataGridView1[j, i].Value);
                 // Every field, including the last, is followed by a separator.
-                text4 = text4 + text + StringTable.fw(-268985757);
+                line = line + value + StringTable.fw(-268985757);
             }
-            streamWriter.WriteLine(text4);
+            streamWriter.WriteLine(line);
         }
         streamWriter.Close();
         // OK is reported only after a successful write.
